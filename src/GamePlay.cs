@@ -42,7 +42,7 @@ public class GamePlay : MonoBehaviour {
     public int[] hotdogNum = new int[3];
     public int[] characterbubble = new int[4];
     public float[] bars = { 1.0f, 1.0f, 1.0f, 1.0f };
-    public float[] barsdecreasing = { 0.0f, 0.01f, 0.01f, 0.01f };
+    public float[] barsdecreasing = { 0.01f, 0.01f, 0.01f, 0.01f };
     int[] billPayments = new int[4];
     bool chipsok = true;
 
@@ -98,11 +98,6 @@ public class GamePlay : MonoBehaviour {
         // The price table is indexed by level - 1, so level 1 reads entry 0. This must run after
         // level is read from PlayerPrefs.
         levelTotalCoins = Constants.getPrice(level - 1);
-        // coffeevalue and drinkvalue are read before the level-based grants below. A grant written
-        // in this Start therefore shows its store item only from the next load of the scene.
-        coffeevalue = PlayerPrefs.GetInt(Constants.coffee_Id, 0);
-        print(coffeevalue);
-        drinkvalue = PlayerPrefs.GetInt(Constants.drink_Id, 0);
         // The first run is guaranteed one burger pan and one burger plate, so burger cooking
         // always has equipment.
         if(PlayerPrefs.GetInt(Constants.burgerPan_Id, 0) < 1)
@@ -127,6 +122,9 @@ public class GamePlay : MonoBehaviour {
         {
             PlayerPrefs.SetInt(Constants.drink_Id, 1);
         }
+        coffeevalue = PlayerPrefs.GetInt(Constants.coffee_Id, 0);
+        print(coffeevalue);
+        drinkvalue = PlayerPrefs.GetInt(Constants.drink_Id, 0);
         hotdogPanvalue = PlayerPrefs.GetInt(Constants.hotdogPan_id, 0);
         hotdogPlate = PlayerPrefs.GetInt(Constants.hotdogPlate_Id, 0);
 
@@ -1182,9 +1180,8 @@ public class GamePlay : MonoBehaviour {
     {
         if (Characters[0].activeSelf == true)
         {
-            // Patience drains only while the customer object is active. With the defaults, slot 0
-            // drains 0.0 per tick and never times out, while slots 1–3 lose 0.01 every 0.3 seconds
-            // and empty in about 30 seconds.
+            // Patience drains only while the customer object is active. With the defaults, every
+            // slot loses 0.01 every 0.3 seconds and empties in about 30 seconds.
             bars[0] = bars[0] - barsdecreasing[0];
             Character1Dialog[0].barimage.fillAmount = bars[0];
         }
