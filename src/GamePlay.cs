@@ -1662,6 +1662,7 @@ public class GamePlay : MonoBehaviour {
             // Discarding a plate costs XP equal to its item count. Coins are not touched, so only
             // the star rating suffers.
             xpEarned = xpEarned - burgerNum[plateNum - 1];
+            burgerNum[plateNum - 1] = 0;
             dustbin.gameObject.SetActive(true);
             // The dustbin is started by name as a string coroutine, so it can only be stopped by
             // that same name.
@@ -1676,6 +1677,7 @@ public class GamePlay : MonoBehaviour {
             }
             dustbin.gameObject.SetActive(true);
             xpEarned = xpEarned - hotdogNum[plateNum - 4];
+            hotdogNum[plateNum - 4] = 0;
             StartCoroutine("delaybin");
         }
     }

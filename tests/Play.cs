@@ -33,6 +33,45 @@ static class Play
         return output.ToString();
     }
 
+    /// <summary>Opens a level from level selection, every level unlocked.</summary>
+    public static void Level(int level, Action saved = null)
+    {
+        Menu(() =>
+        {
+            PlayerPrefs.SetInt(Constants.Unlocked_levels, 49);
+            saved?.Invoke();
+        });
+        Do("click Play", "wait 1", "click \"Level " + level + "\"");
+    }
+
+    public static GamePlay Game { get { return Get<GamePlay>("GamePlay"); } }
+
+    /// <summary>The entries customer n asks for, read from its active bubbles.</summary>
+    public static string[] Order(int n)
+    {
+        Transform bubbles = Get<Transform>("Bubbles " + n);
+        return bubbles == null ? new string[0] : Enumerable.Range(0, bubbles.childCount).Select(bubbles.GetChild)
+            .SelectMany(b => Enumerable.Range(0, b.childCount).Select(b.GetChild))
+            .Where(e => e.gameObject.activeSelf).Select(e => e.name).ToArray();
+    }
+
+    /// <summary>Cooks a burger of that kind on the next free pan and puts it on plate n.</summary>
+    public static void MakeBurger(string kind, int n = 1)
+    {
+        Do("click Burger", "click \"Burger Patty\"", "wait 2.1");
+        Do("drag \"" + new[] { 1, 2, 3 }.Select(p => p + " patty 2").First(Active) + "\" \"Plate " + n + "\"");
+        if (kind == "leaf burger" || kind == "full burger")
+            Do("drag Leaf \"Plate " + n + "\"");
+        if (kind == "tomato burger" || kind == "full burger")
+            Do("drag tomato \"Plate " + n + "\"");
+        Do("wait 0.5");
+    }
+
+    public static T Field<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+    }
+
     public static T Get<T>(string name) where T : class { return Host.Find<T>(name); }
 
     public static bool Active(string name) { return Get<Transform>(name) != null; }
