@@ -9,28 +9,38 @@ using Xunit;
 /// <summary>Drives the example's own scenes and loop with the player's commands.</summary>
 static class Play
 {
-    /// <summary>Starts at Splash, lets the test save values, then waits for the main menu.</summary>
+    /// <summary>Starts at Splash, lets the test save values, then waits for the main menu and its
+    /// first frame.</summary>
     public static void Menu(Action saved = null)
     {
         Host.Start();
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        for (int i = 0; i < 3; i++)
+            Network(i).hasAds = true;
         saved?.Invoke();
-        Host.Execute("wait 5");
+        Host.Execute("wait 5.02");
     }
 
     /// <summary>Runs the commands and returns what they printed.</summary>
     public static string Do(params string[] commands)
     {
+        return Printed(() => Array.ForEach(commands, Host.Execute));
+    }
+
+    public static string Printed(Action action)
+    {
         TextWriter console = Console.Out;
         StringWriter output = new StringWriter();
         Console.SetOut(output);
-        try
-        {
-            foreach (string command in commands)
-                Host.Execute(command);
-        }
+        try { action(); }
         finally { Console.SetOut(console); }
         return output.ToString();
+    }
+
+    /// <summary>The stand-in ad network at that place in the lists (Admob, UnityAds, Chartboost).</summary>
+    public static StandInAdNetwork Network(int i)
+    {
+        return (StandInAdNetwork)Advertisements.Instance.GetBannerAdvertisers()[i].advertiserScript;
     }
 
     /// <summary>Opens a level from level selection, every level unlocked.</summary>
