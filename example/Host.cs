@@ -119,6 +119,8 @@ public static class Host
             : new[] { Find<Transform>(name) }.Where(t => t != null);
         foreach (Transform root in roots)
             Show(root, 0, text);
+        if (name != null && !roots.Any())
+            text.Append("No active object " + name + "\n");
         return text.ToString();
     }
 
