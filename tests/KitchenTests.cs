@@ -165,8 +165,7 @@ public class KitchenTests
         Do("drag \"Plate 1\" DustBinImage");
         Assert.True(!Active("patty") && !Active("bun") && Active("Dustbin Open"));
         Assert.Equal(-3, Field<int>(Game, "xpEarned"));
-        Do("drag \"Plate 1\" character1");
-        Assert.NotEmpty(Order(1));
+        Assert.Equal(0, Game.burgerNum[0]);
         Do("click \"Burger Patty\"", "wait 4.2", "drag \"1 patty 3\" DustBinImage", "click \"Burger Patty\"");
         Assert.Equal(-5, Field<int>(Game, "xpEarned"));
         Assert.True(Active("1 patty 1") && !Active("1 patty 3"));

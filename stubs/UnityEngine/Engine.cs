@@ -241,7 +241,7 @@ namespace UnityEngine
         {
             foreach (Coroutine c in coroutines.ToList())
             {
-                if (c.done || !Running(c.owner))
+                if (c.done || !c.owner.Alive || !c.owner.gameObject.activeInHierarchy)
                     c.done = true;
                 else if (frame >= c.resumeFrame && time + Epsilon >= c.resumeAt)
                     Step(c);
