@@ -102,7 +102,7 @@ public static class Host
             Console.WriteLine(item == null ? "Nothing to drag named " + name : "No active object " + targetName);
             return;
         }
-        PointerEventData pointer = new PointerEventData { position = target.position };
+        PointerEventData pointer = new PointerEventData();
         item.OnBeginDrag(pointer);
         Input.mousePosition = target.position;
         (item as IDragHandler)?.OnDrag(pointer);

@@ -7,7 +7,6 @@ using UnityEngine.Events;
 
 public class AdvertiserSettings
 {
-    public SuportedAdvertisers advertiser;
     public string advertiserName;
 }
 
@@ -31,7 +30,7 @@ public class Advertisements
         networks = new[] { SuportedAdvertisers.Admob, SuportedAdvertisers.UnityAds, SuportedAdvertisers.Chartboost }
             .Select(a => new Advertiser
             {
-                settings = new AdvertiserSettings { advertiser = a, advertiserName = a.ToString() },
+                settings = new AdvertiserSettings { advertiserName = a.ToString() },
                 advertiserScript = new StandInAdNetwork(a.ToString())
             }).ToList();
     }

@@ -49,9 +49,9 @@ namespace UnityEngine
         static long frame;
 
         internal static string activeScene;
-        internal static double time;
+        static double time;
 
-        public static IEnumerable<GameObject> Objects { get { return objects.Where(o => o.Alive).ToList(); } }
+        public static IEnumerable<GameObject> Objects { get { return objects.ToList(); } }
 
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 
@@ -104,8 +104,7 @@ namespace UnityEngine
         public static void Frame()
         {
             frame++;
-            Starts();
-            foreach (MonoBehaviour script in Scripts().Where(s => s.started))
+            foreach (MonoBehaviour script in Starts().Where(s => s.started))
                 if (Running(script))
                     Call(script, "Update");
             time += FrameTime * Time.timeScale;
@@ -120,14 +119,17 @@ namespace UnityEngine
             }
         }
 
-        static void Starts()
+        /// <summary>Calls Start on the running scripts that have not started; returns them all.</summary>
+        static List<MonoBehaviour> Starts()
         {
-            foreach (MonoBehaviour script in Scripts().Where(s => !s.started))
+            List<MonoBehaviour> scripts = Scripts();
+            foreach (MonoBehaviour script in scripts.Where(s => !s.started))
                 if (Running(script))
                 {
                     script.started = true;
                     Call(script, "Start");
                 }
+            return scripts;
         }
 
         static List<MonoBehaviour> Scripts()
@@ -277,6 +279,7 @@ namespace UnityEngine
         {
             List<Collider2D> colliders = Objects.Where(o => o.activeInHierarchy)
                 .SelectMany(o => o.components).OfType<Collider2D>().Where(c => c.enabled).ToList();
+            HashSet<Collider2D> present = new HashSet<Collider2D>(colliders);
             HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
@@ -284,7 +287,7 @@ namespace UnityEngine
                         now.Add((colliders[i], colliders[j]));
             HashSet<(Collider2D, Collider2D)> before = touching;
             touching = now;
-            foreach ((Collider2D a, Collider2D b) in before.Where(p => !now.Contains(p) && colliders.Contains(p.Item1) && colliders.Contains(p.Item2)))
+            foreach ((Collider2D a, Collider2D b) in before.Where(p => !now.Contains(p) && present.Contains(p.Item1) && present.Contains(p.Item2)))
                 Message("OnTriggerExit2D", a, b);
             foreach ((Collider2D a, Collider2D b) in now.Where(p => !before.Contains(p)))
                 Message("OnTriggerEnter2D", a, b);

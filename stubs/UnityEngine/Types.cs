@@ -17,15 +17,11 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public static class Time
     {
         public static float timeScale = 1f;
-
-        public static float time { get { return (float)Engine.time; } }
     }
 
     /// <summary>Saved values, kept in memory.</summary>

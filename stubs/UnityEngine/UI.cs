@@ -55,7 +55,6 @@ namespace UnityEngine.EventSystems
 {
     public class PointerEventData
     {
-        public Vector3 position;
     }
 
     public interface IBeginDragHandler { void OnBeginDrag(PointerEventData eventData); }
