@@ -108,6 +108,7 @@ public static class Host
         (item as IDragHandler)?.OnDrag(pointer);
         Engine.Frame();
         (item as IEndDragHandler)?.OnEndDrag(pointer);
+        Engine.Frame();
     }
 
     /// <summary>The scene's name and its active objects (under name, or all) as a tree.</summary>

@@ -118,10 +118,10 @@ public class KitchenTests
         Do("wait 1.1");
         string order = Order(1)[0];
         MakeBurger(order == "burger" ? "full burger" : "burger");
-        MakeBurger(order, 2);
         Do("drag \"Plate 1\" character1");
         Assert.Equal(new[] { order }, Order(1));
         Assert.True(Get<Transform>("Plate 1").GetChild(2).gameObject.activeSelf);
+        MakeBurger(order, 2);
         Do("drag \"Plate 2\" character1");
         Assert.Empty(Order(1));
         Assert.All(Enumerable.Range(0, 5), i => Assert.False(Get<Transform>("Plate 2").GetChild(i).gameObject.activeSelf));

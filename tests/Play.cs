@@ -74,7 +74,6 @@ static class Play
             Do("drag Leaf \"Plate " + n + "\"");
         if (kind == "tomato burger" || kind == "full burger")
             Do("drag tomato \"Plate " + n + "\"");
-        Do("wait 0.5");
     }
 
     public static T Field<T>(object target, string name)
