@@ -87,7 +87,7 @@ public class KitchenTests
         Assert.True(Active("4 hotdog_patty 2") && Active("bun top"));
         Do("drag red_sauce \"Plate 4\"");
         Assert.False(Active("ketchup"));
-        Do("drag \"4 hotdog_patty 2\" \"Plate 4\"", "drag red_sauce \"Plate 4\"", "drag yellow_sauce \"Plate 4\"", "wait 0.02");
+        Do("drag \"4 hotdog_patty 2\" \"Plate 4\"", "drag red_sauce \"Plate 4\"", "drag yellow_sauce \"Plate 4\"");
         Assert.True(Active("sausage") && Active("ketchup") && !Active("mustard") && !Active("4 hotdog_patty 2"));
         Assert.Equal(2, Game.hotdogNum[0]);
         Assert.Equal(0f, Get<Transform>("red_sauce").eulerAngles.z);
