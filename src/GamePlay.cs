@@ -320,7 +320,8 @@ public class GamePlay : MonoBehaviour {
 
     public void chps() //button op french fries
     {
-        // Fries can start only while chipsok is true, and this method sets it false.
+        // Fries can start only while chipsok is true. This method sets it false and chipsdelay sets
+        // it back once the batch is done.
         if (chipsok == true)
         {
             chips[1].SetActive(true); 
@@ -506,8 +507,8 @@ public class GamePlay : MonoBehaviour {
     public void BurgerSidePatty(int SidePanPatty,int Panpatty) // to take burger proteins to Sidepan
     {
         // Burgers and hotdogs share side-pan slots, so a slot takes a patty only when both kinds
-        // are absent there.
-        if ( burgerd[SidePanPatty].sidepatty.activeSelf == false  && hotdogd[SidePanPatty].sidepatty.activeSelf == false)
+        // are absent there. Panpatty 10 means it came from another side pan, which is refused.
+        if ( Panpatty != 10 && burgerd[SidePanPatty].sidepatty.activeSelf == false  && hotdogd[SidePanPatty].sidepatty.activeSelf == false)
         {
             burgerd[SidePanPatty].sidepatty.SetActive(true);
             // The cooked patty is returned to its pan start point before hiding, so it spawns
@@ -520,7 +521,7 @@ public class GamePlay : MonoBehaviour {
 
     public void HotdogSidePatty(int SidePanPatty, int Panpatty)// to take hotdog proteins to Sidepan
     {
-        if (burgerd[SidePanPatty].sidepatty.activeSelf == false && hotdogd[SidePanPatty].sidepatty.activeSelf == false)
+        if (Panpatty != 10 && burgerd[SidePanPatty].sidepatty.activeSelf == false && hotdogd[SidePanPatty].sidepatty.activeSelf == false)
         {
             hotdogd[SidePanPatty].sidepatty.SetActive(true);
             hotdogd[Panpatty].patty[1].transform.position = hotdogd[Panpatty].PanIntiailPoint.transform.position;
@@ -1738,6 +1739,7 @@ public class GamePlay : MonoBehaviour {
         chips[3].SetActive(true);
         chips[4].SetActive(true);
         fryingSound.gameObject.SetActive(false);
+        chipsok = true;
 	}
 
 	IEnumerator cookBurger(int num) // to cook the food

@@ -96,9 +96,9 @@ public class KitchenTests
     [Fact]
     public void SidePansKeepCookedFoodFromBurningUntilItGoesOnAPlate()
     {
-        Level(11, () => PlayerPrefs.SetInt(Constants.sidePan_Id, 1));
-        Do("click \"Burger Patty\"", "click \"Hotdog Patty\"", "wait 2.1", "drag \"1 patty 2\" sidepan", "drag \"4 hotdog_patty 2\" sidepan");
-        Assert.True(Active("sidepanpatty 2 (1)") && !Active("1 patty 2") && Active("4 hotdog_patty 2"));
+        Level(11, () => PlayerPrefs.SetInt(Constants.sidePan_Id, 2));
+        Do("click \"Burger Patty\"", "click \"Hotdog Patty\"", "wait 2.1", "drag \"1 patty 2\" sidepan", "drag \"4 hotdog_patty 2\" sidepan", "drag \"sidepanpatty 2 (1)\" \"sidepan (1)\"");
+        Assert.True(Active("sidepanpatty 2 (1)") && !Active("1 patty 2") && Active("4 hotdog_patty 2") && !Active("sidepanpatty 2 (2)"));
         Do("wait 5", "click Burger");
         Assert.True(Active("sidepanpatty 2 (1)") && !Active("1 patty 3"));
         Do("drag \"sidepanpatty 2 (1)\" \"Plate 1\"", "click \"Burger Patty\"");
@@ -155,6 +155,8 @@ public class KitchenTests
         Assert.False(Active(thing));
         Do("wait 0.5");
         Assert.Equal(comesBack, Active(thing));
+        Do("click Chips", "wait 4.1");
+        Assert.Equal(comesBack || entry == "chips", Active(thing));
     }
 
     [Fact]
