@@ -64,7 +64,7 @@ public class GamePlay : MonoBehaviour {
     public Dialogthings[] Character1Dialog;
     public GameObject[] deliverOther;
     public GameObject[] characterFirstAnimation, characterLastAnimation, finalcharacters, coins;
-    public Coroutine[] a, b;
+    public Coroutine[] burnCoroutines, characterDelayCoroutines;
     public characterfinalemotions[] finalemotions;
     public GameObject[] coinsAnimation;
     public Store StoreManagement;
@@ -88,8 +88,8 @@ public class GamePlay : MonoBehaviour {
         }
         // There are six burn slots for three burger and three hotdog pans, and four delay slots,
         // one for each customer.
-        a = new Coroutine[6];
-        b = new Coroutine[4];
+        burnCoroutines = new Coroutine[6];
+        characterDelayCoroutines = new Coroutine[4];
         levelTotalCoins = Constants.getPrice(level - 1);
         // level comes only from PlayerPrefs. Every level band and store grant below depends on it
         // being set before the scene loads.
@@ -435,15 +435,15 @@ public class GamePlay : MonoBehaviour {
 
     public void StopBurgerBurn(int num)
     {
-        // The a handles hold burn timers: 0–2 for burger pans and 3–5 for hotdog pans. Stopping a
-        // slot that never started passes a null handle.
-        StopCoroutine(a[num]);
+        // burnCoroutines holds the burn timers: 0–2 for burger pans and 3–5 for hotdog pans.
+        // Stopping a slot that never started passes a null handle.
+        StopCoroutine(burnCoroutines[num]);
         
     }
 
     public void StopHotdogBurn(int num)
     {
-        StopCoroutine(a[num]);
+        StopCoroutine(burnCoroutines[num]);
     }
 
     public void StartBurgerBurn(int num)
@@ -451,7 +451,7 @@ public class GamePlay : MonoBehaviour {
         Debug.Log("start courotine");
         // The burn timer is stored so that picking up the cooked patty can cancel it before it
         // turns burnt.
-        a[num] = StartCoroutine(burgerburn(num));
+        burnCoroutines[num] = StartCoroutine(burgerburn(num));
     }
 
     public void StartHotdogBurn(int num)
@@ -459,7 +459,7 @@ public class GamePlay : MonoBehaviour {
         Debug.Log("start courotine");
         // The hotdog burn handle is stored at num, which is 3–5, but the coroutine is given num -
         // 3 so it addresses hotdog pans 0–2.
-        a[num] = StartCoroutine(hotdogburn(num - 3));
+        burnCoroutines[num] = StartCoroutine(hotdogburn(num - 3));
     }
 
     public void BurgerReady(int Burgerpatty, int Panpatty, int SidePanPatty, Vector3 position) // to make burger
@@ -1422,28 +1422,28 @@ public class GamePlay : MonoBehaviour {
             characterFirstAnimation[0].activeSelf == false && characterbubblecheck[0] == true)
         {
             characterLastAnimation[0].SetActive(false);
-            b[0] = StartCoroutine(characterDelay(0));
+            characterDelayCoroutines[0] = StartCoroutine(characterDelay(0));
         }
 
         if (characterLastAnimation[1].activeSelf == true && finalcharacters[1].activeSelf == false &&
             characterFirstAnimation[1].activeSelf == false && characterbubblecheck[1] == true)
         {
             characterLastAnimation[1].SetActive(false);
-            b[1] = StartCoroutine(characterDelay(1));
+            characterDelayCoroutines[1] = StartCoroutine(characterDelay(1));
         }
 
         if (characterLastAnimation[2].activeSelf == true && finalcharacters[2].activeSelf == false &&
             characterFirstAnimation[2].activeSelf == false  && characterbubblecheck[2] == true)
         {
             characterLastAnimation[2].SetActive(false);
-            b[2] = StartCoroutine(characterDelay(2));
+            characterDelayCoroutines[2] = StartCoroutine(characterDelay(2));
         }
 
         if (characterLastAnimation[3].activeSelf == true && finalcharacters[3].activeSelf == false && 
             characterFirstAnimation[3].activeSelf == false  && characterbubblecheck[3] == true)
         {
             characterLastAnimation[3].SetActive(false);
-            b[3] = StartCoroutine(characterDelay(3));
+            characterDelayCoroutines[3] = StartCoroutine(characterDelay(3));
         }
         // Orders are handed out on the same one-second tick, after any slot restarts.
         levelstart();
@@ -1800,7 +1800,7 @@ public class GamePlay : MonoBehaviour {
         // inside the coroutine, which is on its last step anyway.
         yield return new WaitForSeconds(characterDelayTime);
         characterFirstAnimation[characternum].SetActive(true);
-        StopCoroutine(b[characternum]);
+        StopCoroutine(characterDelayCoroutines[characternum]);
     }
 
     IEnumerator Coinsdelay(int num) // to hide the coins animation after a second

@@ -269,14 +269,14 @@ public class StoreScript : MonoBehaviour
     public void butButton(int num)
     {
        
-        int num3 = 0;
-        // num3 stays 0 when the price label does not parse as a number.
-        int.TryParse(Storeitem[num].Price.text, out num3);
+        int price = 0;
+        // The price is 0 when the label does not parse as a number.
+        int.TryParse(Storeitem[num].Price.text, out price);
         // Coins must exceed the price: 400 coins cannot buy a 400 upgrade, 401 can, leaving 1.
-        if (PlayerPrefs.GetInt(Constants.MYXP) > num3)
+        if (PlayerPrefs.GetInt(Constants.MYXP) > price)
         {
             // Coins are taken before the level is raised; both are written to PlayerPrefs.
-            PlayerPrefs.SetInt(Constants.MYXP, (PlayerPrefs.GetInt(Constants.MYXP)-num3));
+            PlayerPrefs.SetInt(Constants.MYXP, (PlayerPrefs.GetInt(Constants.MYXP)-price));
             CoinsText.text = PlayerPrefs.GetInt(Constants.MYXP).ToString();
             if (num == 0)
             {
