@@ -553,18 +553,17 @@ public class DragObject:MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDrag
 	/// </summary>
 	void tomatoLeafColide(int TorLnum, Collider2D other)
 	{
-		Vector3 temp = initialposit;
 		if(other.gameObject.name == "Plate 1")
 		{
-			gameplay.tomatoleaf(TorLnum, 0, temp );
+			gameplay.tomatoleaf(TorLnum, 0, initialposit);
 		}
 		else if(other.gameObject.name == "Plate 2")
 		{
-			gameplay.tomatoleaf(TorLnum, 1,temp );
+			gameplay.tomatoleaf(TorLnum, 1, initialposit);
 		}
 		else if(other.gameObject.name == "Plate 3")
 		{
-			gameplay.tomatoleaf(TorLnum, 2, temp );
+			gameplay.tomatoleaf(TorLnum, 2, initialposit);
 		}
 	}
 

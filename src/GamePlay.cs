@@ -131,11 +131,10 @@ public class GamePlay : MonoBehaviour {
         sidePanvalue = PlayerPrefs.GetInt(Constants.sidePan_Id, 0);
         burgerPlate = PlayerPrefs.GetInt(Constants.burgerPlate_Id, 0);
 
-        float lvl = level;
         // levelTime runs once a second and subtracts this from a full bar of 1, so a level lasts
         // about BasicLvltime + 3.6 × level seconds. For example, BasicLvltime 60 at level 5 gives
         // 1 / 78 ≈ 0.0128 per tick, which is 78 seconds.
-        Lvltimedecrease = 1 / (BasicLvltime + 3.6f * lvl);
+        Lvltimedecrease = 1 / (BasicLvltime + 3.6f * level);
 
         // The level bands set how many items an order may have and which menu entries can be asked
         // for. Levels 1–5 allow 1 item from 4 entries. Levels 6–10 allow 1 item from 6 entries.
@@ -1467,10 +1466,8 @@ public class GamePlay : MonoBehaviour {
         // Integer totals are cast to float so the fill is a fraction, not 0. For example, 30 coins
         // of 500 gives 0.06. A levelTotalCoins of 0 would give an infinite or NaN fill rather than
         // an exception.
-        float coinsPercent = (float)coinsEarned / (float)levelTotalCoins;
-        coinsFilled.fillAmount = coinsPercent;
-        float xpPercent = (float)xpEarned / (float)levelTotalCoins;
-        xpFilled.fillAmount = xpPercent;
+        coinsFilled.fillAmount = (float)coinsEarned / levelTotalCoins;
+        xpFilled.fillAmount = (float)xpEarned / levelTotalCoins;
         if (BG.snd == true)
         {
             CoinsSound.SetActive(true);
@@ -1585,7 +1582,7 @@ public class GamePlay : MonoBehaviour {
             Time.timeScale = 0;
             // The pass mark is 20 % of levelTotalCoins, counted on coins already collected only.
             // With a total of 500, the player needs 100 collected coins to pass.
-            float xpPercent = (float)coinsEarned / (float)levelTotalCoins;
+            float xpPercent = (float)coinsEarned / levelTotalCoins;
             if (xpPercent < 0.20f)
             {
 
@@ -1624,7 +1621,7 @@ public class GamePlay : MonoBehaviour {
                 // Stars are the XP fraction of levelTotalCoins times 3, truncated. For example,
                 // 350 XP of 500 gives 2.1, which is 2 stars. Reaching or passing the total can
                 // give more than 3, which the cap below limits.
-                int stars = (int)(((float)xpEarned / (float)levelTotalCoins) * 3f);
+                int stars = (int)((float)xpEarned / levelTotalCoins * 3f);
                 // Unlocking adds exactly one to the saved count, and only when this level is
                 // beyond it. Replaying an already unlocked level unlocks nothing.
                 if (level > PlayerPrefs.GetInt(Constants.Unlocked_levels))
