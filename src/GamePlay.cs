@@ -90,7 +90,6 @@ public class GamePlay : MonoBehaviour {
         // one for each customer.
         burnCoroutines = new Coroutine[6];
         characterDelayCoroutines = new Coroutine[4];
-        levelTotalCoins = Constants.getPrice(level - 1);
         // level comes only from PlayerPrefs. Every level band and store grant below depends on it
         // being set before the scene loads.
         level = PlayerPrefs.GetInt(Constants.level_id);
@@ -108,17 +107,17 @@ public class GamePlay : MonoBehaviour {
         burgerPanvalue = PlayerPrefs.GetInt(Constants.burgerPan_Id, 0);
         // A hotdog pan and plate are granted only above level 10 and only when neither is owned
         // yet.
-        if (PlayerPrefs.GetInt(Constants.hotdogPan_id, 0) < 1 && PlayerPrefs.GetInt(Constants.hotdogPlate_Id, 0)<1 && level>10 && PlayerPrefs.GetInt(Constants.hotdogPan_id)<1)
+        if (PlayerPrefs.GetInt(Constants.hotdogPan_id, 0) < 1 && PlayerPrefs.GetInt(Constants.hotdogPlate_Id, 0)<1 && level>10)
         {
             PlayerPrefs.SetInt(Constants.hotdogPan_id, 1);
             PlayerPrefs.SetInt(Constants.hotdogPlate_Id, 1);
         }
-        if(PlayerPrefs.GetInt(Constants.coffee_Id, 0) < 1 && level > 5 && PlayerPrefs.GetInt(Constants.coffee_Id) < 1)
+        if(PlayerPrefs.GetInt(Constants.coffee_Id, 0) < 1 && level > 5)
         {
             PlayerPrefs.SetInt(Constants.coffee_Id, 1);
             
         }
-        if (PlayerPrefs.GetInt(Constants.drink_Id, 0) < 1 && level>5 && PlayerPrefs.GetInt(Constants.drink_Id) < 1)
+        if (PlayerPrefs.GetInt(Constants.drink_Id, 0) < 1 && level>5)
         {
             PlayerPrefs.SetInt(Constants.drink_Id, 1);
         }
